@@ -12,6 +12,7 @@ public class Settings {
     public const string SOUND = "Sound";
 	public const string GAME_PROGRESS = "GameProgress";
     public const string SHOW_HELP = "ShowHelp";
+    public const string BUY_ITEM = "BuyItem";
     /// <summary>
     /// Short key parts, kept as they are so saved entries still match.
     /// </summary>
