@@ -21,10 +21,10 @@ public class AnimationUtil {
 
         yield return new WaitForSeconds(delayTime);
         // Only y is compared, so a target equal in y never animates.
-        while (go.transform.localScale.y != targetScale.y) {
+        while (discover < distance && go.transform.localScale.y != targetScale.y) {
             discover += Time.deltaTime * speed;
             // discover / distance makes speed scale units per second: distance 1 at speed 2
-            // finishes in 0.5 s. Lerp clamps at 1, so the target is reached exactly.
+            // finishes in 0.5 s. Lerp clamps at 1; the loop stops there, as rounding may miss the target.
             Vector3 transScale = Vector3.Lerp(startPos, targetScale, discover / distance);
             go.transform.localScale = transScale;
             yield return null;

@@ -10,12 +10,12 @@ using Xunit;
 // One class, so the tests run one at a time over the stand-in's static state.
 public class GameTests
 {
-    static (GameObject, MapManager) StartScale(bool destroyAfterAnim)
+    static (GameObject, MapManager) StartScale(bool destroyAfterAnim, float y = 0)
     {
         var map = new GameObject().AddComponent<MapManager>();
         var block = new GameObject();
         map.animObject.Add(block);
-        map.StartCoroutine(AnimationUtil.Fade(block, 2f, 0.5f, new Vector3(1, 0, 1), destroyAfterAnim));
+        map.StartCoroutine(AnimationUtil.Fade(block, 2f, 0.5f, new Vector3(1, y, 1), destroyAfterAnim));
         return (block, map);
     }
 
@@ -32,6 +32,10 @@ public class GameTests
         Engine.Frame(0.25f);
         Assert.True(block == null);
         Assert.Empty(map.animObject);
+        // 1 + (0.1 - 1) rounds to 0.10000002, never equal to 0.1f
+        (block, map) = StartScale(true, 0.1f);
+        for (int i = 0; i < 4; i++) Engine.Frame(0.25f);
+        Assert.True(block == null);
     }
 
     [Fact]

@@ -13,7 +13,7 @@ namespace UnityEngine {
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
             t = Mathf.Clamp01(t);
-            return t == 1 ? b : new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
     }
 
