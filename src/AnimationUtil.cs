@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Xml.Serialization;
 
 public class AnimationUtil {
     
@@ -14,19 +13,18 @@ public class AnimationUtil {
                 anim.enabled = false;
             }
         }
-        Vector3 startPos = go.transform.localScale;
-        var distance = Vector3.Distance(targetScale, startPos);
+        Vector3 startScale = go.transform.localScale;
+        var distance = Vector3.Distance(targetScale, startScale);
 
-        float discover = 0f;
+        float covered = 0f;
 
         yield return new WaitForSeconds(delayTime);
         // Only y is compared, so a target equal in y never animates.
-        while (discover < distance && go.transform.localScale.y != targetScale.y) {
-            discover += Time.deltaTime * speed;
-            // discover / distance makes speed scale units per second: distance 1 at speed 2
+        while (covered < distance && go.transform.localScale.y != targetScale.y) {
+            covered += Time.deltaTime * speed;
+            // covered / distance makes speed scale units per second: distance 1 at speed 2
             // finishes in 0.5 s. Lerp clamps at 1; the loop stops there, as rounding may miss the target.
-            Vector3 transScale = Vector3.Lerp(startPos, targetScale, discover / distance);
-            go.transform.localScale = transScale;
+            go.transform.localScale = Vector3.Lerp(startScale, targetScale, covered / distance);
             yield return null;
         }
         if (destroyAfterAnim) {
