@@ -5,12 +5,11 @@ public static class LevelLoader
 {
     public static string[,] GetTextFromFile(string fileName)
     {
-        StringReader reader = null;
         // Fixed at 10 rows by 15 columns; unfilled cells stay null, and extra rows or tokens
         // throw.
         string[,] result = new string[10, 15];
         var txt = Resources.Load(fileName) as TextAsset;
-        reader = txt != null ? new StringReader(txt.text) : null;
+        StringReader reader = txt != null ? new StringReader(txt.text) : null;
         if (reader == null)
         {
             Debug.Log("puzzles.txt not found or not readable");
@@ -22,10 +21,10 @@ public static class LevelLoader
             while (line != null)
             {
                 // Repeated spaces count as one separator, so "a  b" fills two cells.
-                var splited = line.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < splited.Length; i++)
+                var cells = line.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < cells.Length; i++)
                 {
-                    result[index, i] = splited[i];
+                    result[index, i] = cells[i];
                 }
                 index++;
                 line = reader.ReadLine();
