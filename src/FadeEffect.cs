@@ -23,7 +23,7 @@ public class FadeEffect : MonoBehaviour
     public float BeginFade(int direction)
     {
         fadeDir = direction;
-        return (fadeSpeed);
+        return fadeSpeed;
     }
 
     public void OnLevelWasLoaded(int level)

@@ -1,7 +1,6 @@
 using UnityEngine;
 public class HomeController: MonoBehaviour {
     private Animator anim;
-    public HomeController() {}
     private void Start() {
         anim = GetComponent<Animator>();
         
